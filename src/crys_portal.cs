@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class crys_portal : MonoBehaviour {
+	
+	public GameObject Portalenter;
+	public static float crystal = 0;
+	
+	// Use this for initialization
+	void Start () {
+		Portalenter.active = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(crystal == 6)
+		{
+			Portalenter.active = true;
+		}
+	}
+	
+	void OnGUI()
+	{
+		GUI.Label(new Rect(Screen.width - 200,10,400,50), "crystal: " + Mathf.CeilToInt(crystal) +"/6");
+	}
+}
