@@ -65,6 +65,17 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void TopLevelsBuyNothingMore() {
+		PlayerPrefs.SetFloat("EngineLVL", 3);
+		PlayerPrefs.SetFloat("TransLVL", 3);
+		PlayerPrefs.SetFloat("WheelLVL", 2);
+		StartWith(5);
+		foreach (string button in new[] { "engine_but", "trans_but", "wheel_but" }) Click(button);
+		Assert.DoesNotContain("недостаточно", Do("wait 0"));
+		Assert.Equal(new[] { 5f, 3, 3, 2 }, new[] { menugarage.coins, Garage.EngineLvl, Garage.TransLvl, Garage.WheelLvl });
+	}
+
+	[Fact]
 	public void TransmissionUpgradeSetsTheMaxSpeed() {
 		StartWith(1);
 		Click("trans_but");
