@@ -28,8 +28,8 @@ public static class Program {
 		else if (command == "wait" && Number(arg, out x)) Run(x, -1, -1);
 		else if (command == "video") { AdColony.ServeVideo(); Run(frameTime, -1, -1); }
 		else if (command == "scene") {
-			foreach (GameObject o in FrameLoop.objects) Console.WriteLine(o.name + (o.active ? " active " : " inactive ") + o.transform.position);
 			Run(frameTime, -1, -1);
+			foreach (GameObject o in FrameLoop.objects) Console.WriteLine(o.name + (o.active ? " active " : " inactive ") + o.transform.position);
 		}
 		else if (command != "touch" && command != "leave" && command != "press") Console.WriteLine("unknown command: " + line);
 		else if (target == null) Console.WriteLine("no active object named " + arg);
