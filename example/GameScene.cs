@@ -1,4 +1,5 @@
 // Plays Unity's part for the game's scene: the objects, the scripts on them and the references the editor would give them.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -74,11 +75,12 @@ public static class GameScene {
 		new GameObject("loading_night").AddComponent<loadlevel_night>();
 
 		// Styles and textures left empty get one named after the field, as Unity's serializer fills them with the scene's art.
-		foreach (GameObject o in FrameLoop.objects)
-			foreach (MonoBehaviour script in o.transform.GetComponentsInChildren<MonoBehaviour>())
+		foreach (GameObject root in FrameLoop.objects.Where(o => o.transform.parent == null))
+			foreach (MonoBehaviour script in root.transform.GetComponentsInChildren<MonoBehaviour>())
 				foreach (FieldInfo field in script.GetType().GetFields())
-					if (field.GetValue(script) == null && field.FieldType == typeof(GUIStyle)) field.SetValue(script, new GUIStyle { name = field.Name });
-					else if (field.GetValue(script) == null && field.FieldType == typeof(Texture2D)) field.SetValue(script, new Texture2D { name = field.Name });
+					if (field.GetValue(script) != null) continue;
+					else if (field.FieldType == typeof(GUIStyle)) field.SetValue(script, new GUIStyle { name = field.Name });
+					else if (field.FieldType == typeof(Texture2D)) field.SetValue(script, new Texture2D { name = field.Name });
 	}
 
 	// A set of four wheels (front left, front right, rear left, rear right) under the car; only wheels0 is fitted at first.
