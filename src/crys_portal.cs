@@ -7,6 +7,7 @@ public class crys_portal : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		crystal = 0;
 		Portalenter.active = false;
 	}
 	

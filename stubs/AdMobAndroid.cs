@@ -1,4 +1,5 @@
 // Stand-in for the AdmobVNTIS plugin's bridge to the Android AdMob SDK, an ad service that is not rebuilt: it messages the object by name as the native side does.
+#if UNITY_ANDROID
 using UnityEngine;
 
 public static class AdMobAndroid
@@ -22,3 +23,4 @@ public static class AdMobAndroid
 		receiver.SendMessage("adClosed", "");
 	}
 }
+#endif

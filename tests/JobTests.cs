@@ -12,7 +12,6 @@ using Xunit;
 public class JobTests {
 	public JobTests() {
 		PlayerPrefs.DeleteAll();
-		crys_portal.crystal = 0;
 	}
 
 	// What the example printed for the command's frame.
@@ -131,6 +130,8 @@ public class JobTests {
 		Assert.Equal(2, menugarage.coins);
 		Assert.Contains("button СМОТРЕТЬ", Do("video"));
 		Click("СМОТРЕТЬ");
+		Assert.Equal(3, PlayerPrefs.GetFloat("coins"));
+		AdColony.OnV4VCResult(false, "coins", 1);
 		Assert.Equal(3, menugarage.coins);
 		Assert.Contains("button Недоступно", Do("wait 0"));
 		Click("Назад");
@@ -151,11 +152,13 @@ public class JobTests {
 
 	[Fact]
 	public void ProgressIsReadBackByANewGarage() {
-		StartWith(2);
-		Click("engine_but");
+		StartWith(4);
+		foreach (string button in new[] { "engine_but", "trans_but", "wheel_but" }) Click(button);
 		menugarage.coins = 0;
 		Do("start");
-		Assert.Equal(new[] { 1f, 1 }, new[] { menugarage.coins, Garage.EngineLvl });
+		Assert.Equal(new[] { 1f, 1, 1, 1, 150, 80 }, new[] { menugarage.coins, Garage.EngineLvl, Garage.TransLvl, Garage.WheelLvl, Car.EngineTorque, Car.maxSpeed });
+		Assert.Equal("wheels1FL", Car.FrontLeftWheelT.name);
+		Assert.True(Object("wheels1").active && Object("wheels1garage").active && !Object("wheels0").active && !Object("wheels0garage").active);
 	}
 
 	[Fact]
@@ -186,12 +189,15 @@ public class JobTests {
 		Assert.Contains("label crystal: 6/6", Do("touch crystal6"));
 		Assert.True(Object("portal").active);
 		Assert.Null(GameObject.Find("crystal6"));
+		Assert.Contains("label crystal: 0/6", Do("start"));
+		Assert.False(Object("portal").active);
 	}
 
 	[Fact]
 	public void PortalMessageWhileTheCarIsInside() {
-		crys_portal.crystal = 6;
 		Do("start");
+		crys_portal.crystal = 6;
+		Do("wait 0");
 		Assert.Contains("label TO BE CONTINUED...", Do("touch portal"));
 		Assert.DoesNotContain("TO BE CONTINUED", Do("leave portal"));
 	}

@@ -116,6 +116,17 @@ public class menugarage : MonoBehaviour {
             		WheelLvl = PlayerPrefs.GetFloat("WheelLVL");} else {WheelLvl = 0;}
 		if (PlayerPrefs.HasKey("ColorLVL")) {
             		ColorLvl = PlayerPrefs.GetFloat("ColorLVL");} else {ColorLvl = 0;}
+		// saved levels on the car
+		CarControllerV2 car = car01.GetComponent<CarControllerV2>();
+		if(EngineLvl == 1) car.EngineTorque = EngineTorqueLvl_1;
+		if(EngineLvl == 2) car.EngineTorque = EngineTorqueLvl_2;
+		if(EngineLvl == 3) car.EngineTorque = EngineTorqueLvl_3;
+		if(TransLvl == 1) car.maxSpeed = MaxSpeedLvl_1;
+		if(TransLvl == 2) car.maxSpeed = MaxSpeedLvl_2;
+		if(TransLvl == 3) car.maxSpeed = MaxSpeedLvl_3;
+		if(WheelLvl == 1) {car.FrontLeftWheelT = car.FLWheelTransform1; car.FrontRightWheelT = car.FRWheelTransform1; car.RearLeftWheelT = car.RLWheelTransform1; car.RearRightWheelT = car.RRWheelTransform1;}
+		if(WheelLvl == 2) {car.FrontLeftWheelT = car.FLWheelTransform2; car.FrontRightWheelT = car.FRWheelTransform2; car.RearLeftWheelT = car.RLWheelTransform2; car.RearRightWheelT = car.RRWheelTransform2;}
+		if(WheelLvl > 0) {wheels0.active = wheels0garage.active = false; wheels1.active = wheels1garage.active = WheelLvl == 1; wheels2.active = wheels2garage.active = WheelLvl == 2;}
 		//Car button			
 		garage = true;	
 		buttongarage = false;
@@ -143,7 +154,11 @@ public class menugarage : MonoBehaviour {
 	/// Event: Update the currency balance.
 	public void UpdateCurrencyText(bool success, string currencyName, int currencyAwarded)
 	{
+		if(success)
+		{
 		coins = coins + currencyAwarded;
+		PlayerPrefs.SetFloat("coins", coins);
+		}
 		
 		
 	}

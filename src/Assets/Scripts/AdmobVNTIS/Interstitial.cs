@@ -1,5 +1,4 @@
 using UnityEngine;
-#if UNITY_ANDROID
 
 [AddComponentMenu("AdmobVNTIS/Interstitial")]
 public class AdmobVNTIS_Interstitial : MonoBehaviour {
@@ -18,12 +17,16 @@ public class AdmobVNTIS_Interstitial : MonoBehaviour {
    }
 
    void Start(){
+#if UNITY_ANDROID
       AdMobAndroid._showInterstitial(this.name, adMobInterstitialID);
+#endif
    }
 	
 	public static void _showInterstitialImmediately()
 	{
+#if UNITY_ANDROID
 		AdMobAndroid._showInterstitialImmediately();
+#endif
 	}   
 
    public static AdmobVNTIS_Interstitial _get(){
@@ -57,7 +60,9 @@ public class AdmobVNTIS_Interstitial : MonoBehaviour {
          OnAdClosed();
       }
       
+#if UNITY_ANDROID
       AdMobAndroid._showInterstitial(this.name, adMobInterstitialID);
+#endif
    }
 
    public void adLeftApplication(string empty){
@@ -67,4 +72,3 @@ public class AdmobVNTIS_Interstitial : MonoBehaviour {
    }
    
 }
-#endif
