@@ -15,7 +15,7 @@ public class stolb_RB_Destroy : MonoBehaviour {
 		else{
 			//ДОБАВЛЯЕМ СВОЙСТВО РИЖИДБОДИ НА КОЛИ ДОБАВЛЯЕМ ПЕРЕМЕННУЮ НА РИЖИДБооДИ	
 			gameObject.AddComponent<Rigidbody>();
-			rigbod = GetComponent<Rigidbody>();;
+			rigbod = GetComponent<Rigidbody>();
 			rigbod.mass = 1000;
 		
 			//ПОСТАВИТЬ ПАУЗУ И ВЫЗВАТЬ ФУНКЦИЮ ЧЕРЕЕЕЕЕЕЕЕЕЕЕЕЕЕЕЗ СЕК УДАЛИТЬ
