@@ -15,14 +15,13 @@ namespace UnityEngine
 
 		public static void Destroy(Object o)
 		{
-			GameObject go = o as GameObject;
-			if (go != null) {
+			if (o is GameObject go) {
 				foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
 				foreach (Component c in go.components) c.destroyed = true;
 				go.transform.parent?.children.Remove(go.transform);
 				FrameLoop.objects.Remove(go);
 			}
-			else if (o is Component) ((Component)o).gameObject.components.Remove((Component)o);
+			else if (o is Component c) c.gameObject.components.Remove(c);
 			o.destroyed = true;
 		}
 
